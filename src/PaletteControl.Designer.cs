@@ -1,0 +1,46 @@
+namespace Apple {
+    partial class PaletteControl {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent() {
+            this.SuspendLayout();
+            // 
+            // PaletteControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.DimGray;
+            this.Name = "PaletteControl";
+            this.Size = new System.Drawing.Size(56, 370);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.PaletteControl_Paint);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PaletteControl_MouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PaletteControl_MouseMove);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PaletteControl_MouseUp);
+            this.Resize += new System.EventHandler(this.PaletteControl_Resize);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
