@@ -209,6 +209,7 @@ namespace Apple {
 			viewControl1.ContextMenu.MenuItems.Add("Default Palette", new EventHandler(ContextMenuResetPalette_Click));
 			viewControl1.ContextMenu.MenuItems.Add("Vivid Palette", new EventHandler(ContextMenuHiresPalette_Click));
 			viewControl1.ContextMenu.MenuItems.Add("Random Chroma", new EventHandler(ContextMenuRandomizePalette_Click));
+			viewControl1.ContextMenu.MenuItems.Add("Random Palette", new EventHandler(ContextMenuRandomPalette_Click));
 			viewControl1.ContextMenu.MenuItems.Add("-");
 			viewControl1.ContextMenu.MenuItems.Add("Generate Palette...", new EventHandler(ContextMenuGeneratePalette_Click));
 			viewControl1.ContextMenu.MenuItems.Add("Load Palette...", new EventHandler(ContextMenuLoadPalette_Click));

@@ -96,8 +96,6 @@ namespace Apple {
             }
 
             using (DirectBitmap b = new DirectBitmap(Width, Height)) {
-                uint r, g, bl;
-
                 Graphics gr = e.Graphics;
                 gr.SmoothingMode = SmoothingMode.AntiAlias;
 
@@ -105,32 +103,10 @@ namespace Apple {
                 Brush textBrush = new SolidBrush(Color.White);
                 for (int y = 0; y < Height; y++) {
 
-                    r = 0;
-                    g = 0;
-                    bl = 0;
-
-                    int val = CalcValue(y);
-                    if (val >= 0) {
-                        // Expects stops in ascending Value order. Values outside every segment
-                        // stay black, and the last stop's value is exclusive.
-                        for (int i = 0; i < Palette.Count - 1; i++) {
-                            if (val >= Palette[i].Value && val < Palette[i + 1].Value) {
-                                uint range = (uint)(Palette[i + 1].Value - Palette[i].Value);
-                                int pos = val - Palette[i].Value;
-                                // The product is taken in long so wide value spans cannot overflow
-                                // int. E.g. stops at 100 and 300 with R from 0 to 200: val 150
-                                // gives pos 50 and R 50.
-                                r = (uint)(_palette[i].R + (_palette[i + 1].R - _palette[i].R) * (long)pos / range);
-                                g = (uint)(_palette[i].G + (_palette[i + 1].G - _palette[i].G) * (long)pos / range);
-                                bl = (uint)(_palette[i].B + (_palette[i + 1].B - _palette[i].B) * (long)pos / range);
-                                break;
-                            }
-                        }
-
-                    }
+                    uint color = ViewControl.PaletteColor(Palette, CalcValue(y));
                     for (int x = 0; x < Width-1; x++) {
                         int index = x + y * Width;
-                        b.Bits[index] = bl + (g << 8) + (r << 16) + 0xFF000000u;
+                        b.Bits[index] = color;
                     }
 
                 }
