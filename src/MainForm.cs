@@ -250,9 +250,14 @@ namespace Apple {
 					}
 				}
 			}
-			// A missing file is ignored and the default config stays.
+			// A missing file is ignored and the default config stays, as it does after a file
+			// that cannot be read.
 			if (filename != null && File.Exists(filename)) {
-				config = LoadConfig(filename);
+				try {
+					config = LoadConfig(filename);
+				} catch (Exception ex) {
+					MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				}
 			}
 
 			ApplyConfig(config);
@@ -365,6 +370,7 @@ namespace Apple {
 					g.Clear(Color.Black);
 
 					viewControl1.PaintToGraphics(g, view);
+					g.Dispose();
 
 					if (mm) {
 						Bitmap bm = new Bitmap(width / 2, height / 2, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
@@ -373,10 +379,13 @@ namespace Apple {
 						// Drawing 16 by 8 pixels larger and offset by minus 8 and minus 4 trims
 						// the edges during the bicubic downscale.
 						gbm.DrawImage(bitmap, -8, -4, width / 2 + 16, height / 2 + 8 );
+						gbm.Dispose();
+						bitmap.Dispose();
 						bitmap = bm;
 					}
 
 					bitmap.Save(dialog.FileName, ImageFormat.Png);
+					bitmap.Dispose();
 
 					Cursor.Current = Cursors.Default;
 				}

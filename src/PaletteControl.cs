@@ -137,7 +137,7 @@ namespace Apple {
                     gr.DrawString((i * 5).ToString(), labelsFont, textBrush, 2, xy);
                 }
 
-                Pen penLine = new Pen(new SolidBrush(Color.FromArgb(160, 160, 160)), 1);
+                Pen penLine = new Pen(Color.FromArgb(160, 160, 160), 1);
 
                 int posMax = CalcPos(Max);
                 Brush maxBrush = new SolidBrush(Color.FromArgb(128, 0, 0, 0));
@@ -156,11 +156,16 @@ namespace Apple {
                         Brush prevBrush = new SolidBrush(item.GetColor());
                         gr.FillEllipse(prevBrush, Width - 20, yPos - 7, 15, 15);
                         gr.DrawEllipse(penLine, Width - 20, yPos - 7, 15, 15);
+                        prevBrush.Dispose();
                     }
                 }
 
-
-
+                labelsFont.Dispose();
+                textBrush.Dispose();
+                fillBrush.Dispose();
+                penLine.Dispose();
+                maxBrush.Dispose();
+                hatchBrush.Dispose();
             }
             _painting = false;
 
@@ -196,10 +201,11 @@ namespace Apple {
                     }
                 } else if (_currentPalette >= 0 && _currentPalette < Palette.Count - 1) {
                     // Change palette
-                    int posA = CalcPalettePos(Palette[_currentPalette - 1].Value);
+                    int posA = _currentPalette > 0 ? CalcPalettePos(Palette[_currentPalette - 1].Value) : 0;
                     int posB = CalcPalettePos(Palette[_currentPalette + 1].Value);
-                    // Keeps the stop 2 pixels inside its neighbours, so stops cannot cross and the
-                    // ascending order the gradient relies on holds.
+                    // Keeps the stop 2 pixels inside its neighbours (the top edge for the first
+                    // stop), so stops cannot cross and the ascending order the gradient relies on
+                    // holds.
                     if (e.Y > (posA + 2) && e.Y < (posB - 2) && e.Y > 0) {
                         Palette[_currentPalette].Value = CalcValue(e.Y); 
                         this.Refresh();
@@ -281,6 +287,7 @@ namespace Apple {
                             PaletteChanged(this, new EventArgs());
                         }
                     }
+                    cd.Dispose();
                 }
             }
         }

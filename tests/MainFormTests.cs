@@ -60,6 +60,24 @@ namespace Apple.Tests {
 			}
 		}
 
+		[Fact]
+		public void DraggingTheFirstStopOfAPaletteMovesItAndRepaintsTheView() {
+			using (MainForm form = new MainForm()) {
+				Private.Call(form, "MainForm_Load", form, EventArgs.Empty);
+				ViewControl view = Private.Get<ViewControl>(form, "viewControl1");
+				PaletteControl bar = Private.Get<PaletteControl>(form, "paletteControl1");
+				bar.Palette = new List<PaletteItem>() { new PaletteItem(100, 255, 0, 0), new PaletteItem(1000, 0, 0, 255), new PaletteItem(32768, 0, 0, 0) };
+				int x = bar.Width - 10, y = (int)Private.Call(bar, "CalcPalettePos", 100);
+
+				Private.Call(bar, "PaletteControl_MouseMove", bar, new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+				Private.Call(bar, "PaletteControl_MouseDown", bar, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+				Private.Call(bar, "PaletteControl_MouseMove", bar, new MouseEventArgs(MouseButtons.Left, 0, x, y - 20, 0));
+
+				Assert.InRange(bar.Palette[0].Value, 1, 99);
+				Assert.Same(bar.Palette, view.Palette);
+			}
+		}
+
 		static string Stop(PaletteItem item) {
 			return string.Format("{0} {1} {2} {3}", item.Value, item.R, item.G, item.B);
 		}
