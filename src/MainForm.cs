@@ -510,7 +510,7 @@ namespace Apple {
 		/// just a repaint.
 		/// </summary>
 		void PaletteControl1_MaxChanged(object sender, EventArgs e) {
-			viewControl1.Max = (int)paletteControl1.Max;
+			viewControl1.Max = paletteControl1.Max;
 			viewControl1.Recalculate();
 		}
 
