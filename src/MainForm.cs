@@ -306,7 +306,7 @@ namespace Apple {
 
 		private void ContextMenuSavePicture_Click(object sender, EventArgs e) {
 			try {
-				bool mm = false;
+				bool downscale = false;
 				SaveFileDialog dialog = new SaveFileDialog();
 				// FilterIndex is 1-based and follows the order of this filter list, which the
 				// switch below must match.
@@ -325,11 +325,11 @@ namespace Apple {
 							height = 1080;
 							break;
 
-						// Renders at 4K and downscales by half for smoothing; mm marks that step.
+						// Renders at 4K and downscales by half for smoothing.
 						case 3:
 							width = 3840;
 							height = 2160;
-							mm = true;
+							downscale = true;
 							break;
 
 						case 4:
@@ -372,7 +372,7 @@ namespace Apple {
 					viewControl1.PaintToGraphics(g, view);
 					g.Dispose();
 
-					if (mm) {
+					if (downscale) {
 						Bitmap bm = new Bitmap(width / 2, height / 2, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 						Graphics gbm = Graphics.FromImage(bm);
 						gbm.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
