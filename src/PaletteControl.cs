@@ -153,10 +153,10 @@ namespace Apple {
                 foreach (PaletteItem item in Palette) {
                     if (item.Value > 0) {
                         int yPos = CalcPalettePos(item.Value);
-                        Brush prevBrush = new SolidBrush(item.GetColor());
-                        gr.FillEllipse(prevBrush, Width - 20, yPos - 7, 15, 15);
+                        Brush itemBrush = new SolidBrush(item.GetColor());
+                        gr.FillEllipse(itemBrush, Width - 20, yPos - 7, 15, 15);
                         gr.DrawEllipse(penLine, Width - 20, yPos - 7, 15, 15);
-                        prevBrush.Dispose();
+                        itemBrush.Dispose();
                     }
                 }
 
