@@ -53,10 +53,13 @@ namespace Apple.Tests {
 
 			Assert.Equal(new double[] { -0.75, 0.1, 1 }, new double[] { control.A, control.B, control.Diameter });
 			Stopwatch watch = Stopwatch.StartNew();
-			while (Private.Get<View>(control, "_shown") == null && watch.ElapsedMilliseconds < 10000) {
+			// A view of the control's first size may be shown before SetView; wait for the zoomed one.
+			View shown = null;
+			while ((shown == null || shown.Diameter != 1) && watch.ElapsedMilliseconds < 10000) {
 				Thread.Sleep(10);
+				shown = Private.Get<View>(control, "_shown");
 			}
-			Assert.Equal(1, Private.Get<View>(control, "_shown").Diameter);
+			Assert.Equal(1, shown.Diameter);
 		}
 	}
 }
